@@ -1,0 +1,9 @@
+namespace BusMapProject.BUS.DataTransferObject
+{
+    public class FindBusPathDTO
+    {
+        public FindBusPathDTO()
+        {
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace BusMapProject.BUS.GUI.AdminPackage
+{
+    public partial class WC_BusStopConnectionEditUI : System.Web.UI.UserControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Ajax.Utility.RegisterTypeForAjax(typeof(WC_BusStopConnectionEditUI));
+        }
+        [Ajax.AjaxMethod]
+        public string EditConnection(string id,string bs1, string bs2, string leng, string coord)
+        {
+            using (System.IO.StreamWriter sw = new System.IO.StreamWriter(@"D:\papa.txt"))
+            {
+                sw.Write(id + " " + bs1 + " " + bs2 + " " + leng + " " + coord);
+            }
+            double leng1;
+            if ((!bs1.Equals(bs2)) && (coord.Length != 0) && (leng.Length != 0))
+            {
+                //try casting string to double
+                try
+                {
+                    leng1 = Double.Parse(leng);
+                }
+                catch (FormatException)
+                {
+                    return "Fail2";
+                }
+                string[] buffer = coord.Split(':');
+                var li = new List<string>();
+
+                foreach (var t in buffer)
+                {
+                    li.Add(t);
+                }
+
+                var li1 = new List<string>();
+                var li2 = new List<string>();
+                for (var k = 1; k < li.Count; k++)
+                {
+                    var kk = li[k];
+                    var values = kk.Split(',');
+                    li1.Add(values[0]);
+                    li2.Add(values[1]);
+                }
+
+                //convert string to float
+                cPoint p = new cPoint();
+                int u = 0;
+
+                foreach (var i in li1)
+                {
+                    p.addPoint(float.Parse(li1[u]), float.Parse(li2[u]));
+                    u++;
+                }
+                 BUSLineDTO l = new BUSLineDTO(bs1, bs2, Double.Parse(leng), p);
+                 l.LineID = int.Parse(id);
+                using (System.IO.StreamWriter sw1 = new System.IO.StreamWriter(@"D:\lineids.txt"))
+                {
+                    sw1.Write(l.LineID);
+                }
+                 return ProcessingCENTERClass.updateLine(l);
+            }
+            return "Fail1";
+
+        }
+        [Ajax.AjaxMethod]
+        public string LoadLineContent(int id, int t)
+        {
+
+            ProcessingROUTEClass.setlinecontent(id);
+            if (t == 1)
+                return ProcessingROUTEClass.bst1.BusStopID;
+            else
+                if (t == 2)
+                    return ProcessingROUTEClass.bst2.BusStopID;
+                else
+                    if (t == 3)
+                    {
+                        return ProcessingROUTEClass.connectionpoint;
+                    }
+                    else
+                        if (t == 4)
+                        {
+                            return ProcessingROUTEClass.lin.nLength.ToString();
+                        }
+                        else
+                        return "";
+        }
+    }
+}
