@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using BusMapProject.BUS.BusinessLogic;
+using BusMapProject.BUS.DataTransferObject;
 
 namespace BusMapProject.BUS.GUI.AdminPackage
 {
