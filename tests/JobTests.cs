@@ -113,7 +113,9 @@ public class JobTests
         string id = AddStop("A", 0.25, 0.5);
         HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/DefaultA.aspx", ""), new HttpResponse(TextWriter.Null)) { Handler = new Page() };
         WC_CreateBusStopConnectionUI ui = new WC_CreateBusStopConnectionUI();
-        typeof(WC_CreateBusStopConnectionUI).GetMethod("Page_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ui, new object[] { null, EventArgs.Empty });
+        MethodInfo pageLoad = typeof(WC_CreateBusStopConnectionUI).GetMethod("Page_Load", BindingFlags.NonPublic | BindingFlags.Instance);
+        pageLoad.Invoke(ui, new object[] { null, EventArgs.Empty });
+        pageLoad.Invoke(ui, new object[] { null, EventArgs.Empty }); // loaded again: the coordinates are refilled, not added to
         Array x = ui.loadBusRoute_CoorX(), y = ui.loadBusRoute_CoorY();
         Assert.Equal(Count("select count(*) from busstop"), x.Length);
         Assert.Equal(x.Length, y.Length);

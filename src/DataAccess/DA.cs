@@ -9,7 +9,7 @@ namespace BusMapProject.BUS.DataAccess
 {
     public class DA
     {
-        private const string SelectBusStop = "select id, name, x, y, status from busstop";
+        internal const string SelectBusStop = "select id, name, x, y, status from busstop";
         private static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["BusMap"].ConnectionString;
 
         private static NpgsqlCommand Command(NpgsqlConnection conn, string sql, object[] values)

@@ -21,11 +21,11 @@ namespace BusMapProject.BUS.DataAccess
         }
         public static DataTable LoadAllBusStopDA(ref string strMessageLog)
         {
-            return Table(ref strMessageLog, "select id, name, x, y, status from busstop order by id");
+            return Table(ref strMessageLog, DA.SelectBusStop + " order by id");
         }
         public static DataTable ViewBusStopInBoundaryDA(ref string strMessageLog, UpdateMapDTO umBusStopRadius)
         {
-            return Table(ref strMessageLog, "select id, name, x, y, status from busstop where (x - @p0) * (x - @p0) + (y - @p1) * (y - @p1) <= @p2 * @p2 order by id",
+            return Table(ref strMessageLog, DA.SelectBusStop + " where (x - @p0) * (x - @p0) + (y - @p1) * (y - @p1) <= @p2 * @p2 order by id",
                 double.Parse(umBusStopRadius.BusStopCoorX), double.Parse(umBusStopRadius.BusStopCoorY), double.Parse(umBusStopRadius.Radius));
         }
         // 1 when neither a connection nor a walking route joins the two stops yet, else 0
