@@ -29,6 +29,10 @@ public class JobTests
     {
         return Convert.ToInt64(DA.Table(sql, values).Rows[0][0]);
     }
+    private static FileStream Hold(string path)
+    {
+        return new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
+    }
     private const string RoutesJoining = "select count(*) from routestop a join routestop b on a.routeid = b.routeid where a.busstopid = @p0 and b.busstopid = @p1";
 
     [Fact]
@@ -48,7 +52,9 @@ public class JobTests
     {
         string a = AddStop("A", 0, 0), b = AddStop("B", 1, 1);
         Assert.Contains(">" + b + "<", ProcessingBUSSTOPClass.LoadTable());
-        string found = ProcessingBUSSTOPClass.SearchByName("Trạm " + a);
+        string found;
+        using (Hold(@"D:\importants.txt")) // while another search writes the file
+            found = ProcessingBUSSTOPClass.SearchByName("Trạm " + a);
         Assert.Contains("id =\"" + a + "\" OnClick = clickedit(this.id)", found);
         Assert.DoesNotContain(b, found);
     }
@@ -76,6 +82,8 @@ public class JobTests
         Assert.Equal("1.5", ProcessingBUSSTOPClass.LoadBStopDetail(id, 3));
         Assert.Equal("thay đổi thông tin thành công", processing.changeStatus(id, 2));
         Assert.Equal("2", ProcessingBUSSTOPClass.LoadBStopDetail(id, 5));
+        Assert.Equal("Chỉnh sửa trạm thất bại", ProcessingBUSSTOPClass.UpdateBusStop(new BusStopDTO(run + "X", "Mới", 1, 2, 0)));
+        Assert.Equal("thất bại", processing.changeStatus(run + "X", 2));
     }
 
     [Fact]
@@ -87,7 +95,9 @@ public class JobTests
         string id = answer.Substring(answer.LastIndexOf(' ') + 1);
         WC_BusStopConnectionEditUI edit = new WC_BusStopConnectionEditUI();
         Assert.Equal(new[] { a, b, ":1.5,2.5:3,4", "450.5", "" }, Enumerable.Range(1, 5).Select(t => edit.LoadLineContent(int.Parse(id), t)));
-        Assert.Equal("Chỉnh sửa kết nối thành công", edit.EditConnection(id, a, c, "600", ":5,6"));
+        using (Hold(@"D:\papa.txt")) // while another edit writes the files
+        using (Hold(@"D:\lineids.txt"))
+            Assert.Equal("Chỉnh sửa kết nối thành công", edit.EditConnection(id, a, c, "600", ":5,6"));
         Assert.Equal(new[] { a, c, ":5,6", "600" }, Enumerable.Range(1, 4).Select(t => edit.LoadLineContent(int.Parse(id), t)));
         Assert.Equal("Chỉnh sửa kết nối thất bại", edit.EditConnection(id, a, run + "X", "600", ":5,6"));
         Assert.Equal("Chỉnh sửa kết nối thất bại", edit.EditConnection("0", a, c, "600", ":5,6"));

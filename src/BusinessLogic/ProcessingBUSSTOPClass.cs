@@ -95,10 +95,14 @@ namespace BusMapProject.BUS.BusinessLogic
                     content += " </tr>" + '\n';
                 }
                 content += "</table>" + '\n';
+                try // debug output only: no such drive, or another search writing the file, must not stop the search
+                {
                 using (StreamWriter sw12 = new StreamWriter(@"D:\importants.txt"))
                 {
                     sw12.Write(content);
                 }
+                }
+                catch (IOException) { }
                 return content;
             }
         public static List<BusStopDTO> LoadBStopList()
@@ -164,7 +168,8 @@ namespace BusMapProject.BUS.BusinessLogic
             if (bs.BusStopStatus != 1)
             {
                 bs.BusStopStatus = value;
-                d.UpdateBusStopStatus(bs);
+                if (d.UpdateBusStopStatus(bs) == 0)
+                    return "thất bại"; // no stop with this ID
                 return "thay đổi thông tin thành công";
             }                
             else
@@ -181,7 +186,8 @@ namespace BusMapProject.BUS.BusinessLogic
                 {
                     DA d = new DA();
 
-                    d.UpdateBusStop(bs);
+                    if (d.UpdateBusStop(bs) == 0)
+                        return "Chỉnh sửa trạm thất bại"; // no stop with this ID
                     bslist.Clear();
                     bslist = ProcessingBUSSTOPClass.LoadBStopList();
                     return "Chỉnh sửa trạm thành công";

@@ -63,13 +63,13 @@ namespace BusMapProject.BUS.DataAccess
         {
             Execute("insert into busstop (id, name, x, y, status) values (@p0, @p1, @p2, @p3, @p4)", bs.BusStopID, bs.BusStopName, bs.BusStopCoorX, bs.BusStopCoorY, bs.BusStopStatus);
         }
-        public void UpdateBusStop(BusStopDTO bs)
+        public int UpdateBusStop(BusStopDTO bs)
         {
-            Execute("update busstop set name = @p1, x = @p2, y = @p3, status = @p4 where id = @p0", bs.BusStopID, bs.BusStopName, bs.BusStopCoorX, bs.BusStopCoorY, bs.BusStopStatus);
+            return Execute("update busstop set name = @p1, x = @p2, y = @p3, status = @p4 where id = @p0", bs.BusStopID, bs.BusStopName, bs.BusStopCoorX, bs.BusStopCoorY, bs.BusStopStatus);
         }
-        public void UpdateBusStopStatus(BusStopDTO bs)
+        public int UpdateBusStopStatus(BusStopDTO bs)
         {
-            Execute("update busstop set status = @p1 where id = @p0", bs.BusStopID, bs.BusStopStatus);
+            return Execute("update busstop set status = @p1 where id = @p0", bs.BusStopID, bs.BusStopStatus);
         }
         public static List<BusStopDTO> loadBusStopByRouteID(int id)
         {

@@ -17,10 +17,14 @@ namespace BusMapProject.BUS.GUI.AdminPackage
         [Ajax.AjaxMethod]
         public string EditConnection(string id,string bs1, string bs2, string leng, string coord)
         {
+            try // debug output only: no such drive, or another edit writing the file, must not stop the edit
+            {
             using (System.IO.StreamWriter sw = new System.IO.StreamWriter(@"D:\papa.txt"))
             {
                 sw.Write(id + " " + bs1 + " " + bs2 + " " + leng + " " + coord);
             }
+            }
+            catch (System.IO.IOException) { }
             double leng1;
             if ((!bs1.Equals(bs2)) && (coord.Length != 0) && (leng.Length != 0))
             {
@@ -62,10 +66,14 @@ namespace BusMapProject.BUS.GUI.AdminPackage
                 }
                  BUSLineDTO l = new BUSLineDTO(bs1, bs2, Double.Parse(leng), p);
                  l.LineID = int.Parse(id);
+                try // debug output only, as above
+                {
                 using (System.IO.StreamWriter sw1 = new System.IO.StreamWriter(@"D:\lineids.txt"))
                 {
                     sw1.Write(l.LineID);
                 }
+                }
+                catch (System.IO.IOException) { }
                  return ProcessingCENTERClass.updateLine(l);
             }
             return "Fail1";
