@@ -15,7 +15,6 @@ namespace BusMapProject.BUS.BusinessLogic
         }
         public static string LoadBSbyBRID(int ID)
         {
-            DA da = new DA();
             List<BusStopDTO> alistBus = DA.loadBusStopByRouteID(ID);
             int i = 0;
             string content = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
@@ -44,8 +43,7 @@ namespace BusMapProject.BUS.BusinessLogic
 
         public static string LoadTable()
         {
-            List<BusStopDTO> alistBus = new List<BusStopDTO>();
-            alistBus = LoadBStopList();
+            List<BusStopDTO> alistBus = LoadBStopList();
             int i = 0;
             string content = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
             content += "<tr>" + '\n';
@@ -71,9 +69,8 @@ namespace BusMapProject.BUS.BusinessLogic
         }
             public static string SearchByName(string strBStopname)
             {
-                DA content1 = new DA();
-                List<BusStopDTO> alsit = new List<BusStopDTO>();
-                alsit = content1.LoadSearchBustopAsName(strBStopname);
+                DA da = new DA();
+                List<BusStopDTO> alistBus = da.LoadSearchBustopAsName(strBStopname);
                 int i = 0;
                 string content = '\n' + "<table width=450 border=1 align=center class=dstram>" + '\n';
                 content += "<tr>" + '\n';
@@ -83,7 +80,7 @@ namespace BusMapProject.BUS.BusinessLogic
                 content += "<td width=127><b>Tên trạm</b></td>" + '\n';
                 content += "<td width=50><b>Tình trạng</b></td>" + '\n';
                 content += "</tr>" + '\n';
-                foreach (BusStopDTO h in alsit)
+                foreach (BusStopDTO h in alistBus)
                 {
                     i = i + 1;
                     content += "<tr class = enable>" + '\n';
@@ -97,9 +94,9 @@ namespace BusMapProject.BUS.BusinessLogic
                 content += "</table>" + '\n';
                 try // debug output only: no such drive, or another search writing the file, must not stop the search
                 {
-                using (StreamWriter sw12 = new StreamWriter(@"D:\importants.txt"))
+                using (StreamWriter sw = new StreamWriter(@"D:\importants.txt"))
                 {
-                    sw12.Write(content);
+                    sw.Write(content);
                 }
                 }
                 catch (IOException) { }
@@ -108,18 +105,12 @@ namespace BusMapProject.BUS.BusinessLogic
         public static List<BusStopDTO> LoadBStopList()
         {
             DA da = new DA();
-            List<BusStopDTO> alistBus = new List<BusStopDTO>();
-            alistBus = da.LoadAllBusStop();
-            return alistBus;
+            return da.LoadAllBusStop();
         }
         public static string LoadBStopDetail(string ID, int type)
         {
-            DA var = new DA();
-            BusStopDTO b = new BusStopDTO();
-
-            
-
-            b = var.LoadBustopByID(ID);
+            DA da = new DA();
+            BusStopDTO b = da.LoadBustopByID(ID);
             if (type == 1)
                 return b.BusStopID;
             else if (type == 2)
@@ -135,8 +126,8 @@ namespace BusMapProject.BUS.BusinessLogic
         }
         public static void BSLAB(string id)
         {
-            DA a1 = new DA();
-            detail = a1.LoadBustopByID(id);
+            DA da = new DA();
+            detail = da.LoadBustopByID(id);
         }
         public static bool addBStop(BusStopDTO bs)
         {
@@ -163,8 +154,7 @@ namespace BusMapProject.BUS.BusinessLogic
         public string changeStatus(string id, int value)
         {
             DA d = new DA();
-            BusStopDTO bs = new BusStopDTO();
-            bs =d.LoadBustopByID(id);
+            BusStopDTO bs = d.LoadBustopByID(id);
             if (bs.BusStopStatus != 1)
             {
                 bs.BusStopStatus = value;
