@@ -7,7 +7,7 @@
     <script type="text/javascript">
         function v(id) { return document.getElementById(id).value; }
         function show(id, text) { document.getElementById(id).textContent = text; }
-        function clickedit(id) { DefaultA.BSLAB(id); }
+        function clickedit(id) { DefaultA.LoadDetail(id); }
     </script>
 </head>
 <body>

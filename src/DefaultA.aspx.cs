@@ -37,9 +37,9 @@ namespace BusMapProject.BUS.GUI
             return ProcessingBUSSTOPClass.SearchByName(strBStopname);
         }
         [Ajax.AjaxMethod]
-        public void BSLAB(string id)
+        public void LoadDetail(string id)
         {
-            ProcessingBUSSTOPClass.BSLAB(id);
+            ProcessingBUSSTOPClass.LoadDetail(id);
         }
         [Ajax.AjaxMethod]
         public string LoadBStopDetail(string ID, int type)

@@ -60,12 +60,12 @@ public class JobTests
     }
 
     [Fact]
-    public void StopDetail_ByTypeAndThroughBSLAB()
+    public void StopDetail_ByTypeAndThroughLoadDetail()
     {
         string id = AddStop("A", 0.5, 0.25);
         string[] expected = { id, "Trạm " + id, (x0 + 0.5).ToString("0.####"), (y0 + 0.25).ToString("0.####"), "1", "fail" };
         Assert.Equal(expected, Enumerable.Range(1, 6).Select(type => ProcessingBUSSTOPClass.LoadBStopDetail(id, type)));
-        ProcessingBUSSTOPClass.BSLAB(id);
+        ProcessingBUSSTOPClass.LoadDetail(id);
         Assert.Equal("Trạm " + id, ProcessingBUSSTOPClass.detail.BusStopName);
     }
 

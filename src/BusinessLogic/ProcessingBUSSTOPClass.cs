@@ -124,7 +124,7 @@ namespace BusMapProject.BUS.BusinessLogic
                             else
                             return "fail";
         }
-        public static void BSLAB(string id)
+        public static void LoadDetail(string id)
         {
             DA da = new DA();
             detail = da.LoadBustopByID(id);
