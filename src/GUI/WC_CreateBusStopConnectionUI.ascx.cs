@@ -20,32 +20,24 @@ namespace BusMapProject.BUS.GUI
         [Ajax.AjaxMethod]
         public string AddNewConnection(string bs1, string bs2, string leng, string coord)
         {
-            double leng1;
+            double length;
             if((!bs1.Equals(bs2)) && (coord.Length!=0) && (leng.Length!=0))
             { 
                 //try casting string to double
             try
             {
-                leng1 = Double.Parse(leng);
+                length = Double.Parse(leng);
             }
             catch(FormatException)
             {
                 return "Fail"; 
             }
             string[] buffer = coord.Split(':');
-             var li = new List<string>();
-               
-             foreach (var t in buffer)
-                 {
-                   li.Add(t);
-                 }
-               
              var li1 = new List<string>();
              var li2 = new List<string>();
-             for (var k = 1; k < li.Count; k++)
+             for (var k = 1; k < buffer.Length; k++)
              {
-                  var kk = li[k];
-                         var values = kk.Split(',');
+                         var values = buffer[k].Split(',');
                          li1.Add(values[0]);
                          li2.Add(values[1]);
             }
@@ -59,7 +51,7 @@ namespace BusMapProject.BUS.GUI
                     p.addPoint(float.Parse(li1[u]),float.Parse(li2[u]));
                     u++;
                 }
-                 BUSLineDTO l = new BUSLineDTO(bs1, bs2, Double.Parse(leng), p);
+                 BUSLineDTO l = new BUSLineDTO(bs1, bs2, length, p);
                  return ProcessingCENTERClass.addLine(l);
              }
             return "Fail"; 
