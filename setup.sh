@@ -8,6 +8,8 @@ if ! dpkg -s $packages >/dev/null 2>&1; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y $packages
 fi
+# A server that was killed, not stopped, leaves its socket's lock file behind, and a new one won't start beside it.
+pg_isready -q || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 setting() { grep -o 'connectionString="[^"]*"' src/Web.config | sed -n "s/.*$1=\([^;\"]*\).*/\1/p"; }
 db=$(setting Database) user=$(setting Username) password=$(setting Password)
